@@ -1,7 +1,6 @@
 using ControlaxWin.Helpers;
 using System;
 using System.IO;
-using System.Linq;
 using Xunit;
 
 namespace ControlaxWin.Tests
