@@ -45,10 +45,10 @@ namespace ControlaxWin
             {
                 // Presets without a command are dropped, because saving one splits that command
                 // string on '|'.
-                _presetOptions = Helpers.PresetOptions.GetAllOptions().FindAll(o => !string.IsNullOrWhiteSpace(o.Command));
+                _presetOptions = PresetOptions.GetAllOptions().FindAll(o => !string.IsNullOrWhiteSpace(o.Command));
                 LbxPresetsItems.ItemsSource = _presetOptions.Select(o => new BindingImage()
                 {
-                    ImagePath = Helpers.PresetOptions.GetIconPathByPresetName(o.Key),
+                    ImagePath = PresetOptions.GetIconPathByPresetName(o.Key),
                     Title = o.Title
                 });
 
@@ -233,7 +233,7 @@ namespace ControlaxWin
             {
                 Name = presetItem.Title,
                 CommandType = type,
-                IsNeedConfirm = (CbxNeedConfirm.IsChecked.HasValue && CbxNeedConfirm.IsChecked.Value),
+                IsNeedConfirm = CbxNeedConfirm.IsChecked == true,
                 Parameter = value,
                 IconImageEncoded = string.IsNullOrWhiteSpace(presetItem.IconEncoded) ? (PresetPrefix + presetItem.Key) : presetItem.IconEncoded,
                 FromPresetKey = presetItem.Key
@@ -371,7 +371,7 @@ namespace ControlaxWin
         private void ImgShortcutKeyIcon_MouseUp(object sender, MouseButtonEventArgs e)
         {
             var iconName = SelectIconFromIconWindow();
-            System.Console.WriteLine("Selected icon name: {0}", iconName);
+            Console.WriteLine("Selected icon name: {0}", iconName);
             if (string.IsNullOrWhiteSpace(iconName))
                 return;
 
@@ -382,7 +382,7 @@ namespace ControlaxWin
         private void ImgOpenUrlIcon_MouseUp(object sender, MouseButtonEventArgs e)
         {
             var iconName = SelectIconFromIconWindow();
-            System.Console.WriteLine("Selected icon name: {0}", iconName);
+            Console.WriteLine("Selected icon name: {0}", iconName);
             if (string.IsNullOrWhiteSpace(iconName))
                 return;
 
