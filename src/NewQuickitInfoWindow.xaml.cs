@@ -135,9 +135,7 @@ namespace ControlaxWin
         /// </summary>
         private int GetPresetIndexByCommand(Models.QuickitCommand command)
         {
-            var presetKey = command.FromPresetKey;
-
-            var index = GetPresetIndexByKey(presetKey);
+            var index = GetPresetIndexByKey(command.FromPresetKey);
 
             if (index < 0 && string.Equals(command.CommandType, "presets"))
                 index = GetPresetIndexByKey(command.Parameter);
@@ -229,7 +227,7 @@ namespace ControlaxWin
             var type = commandInfo[0];
             var value = commandInfo[1];
 
-            var newQuickItCommand = new Models.QuickitCommand()
+            return new Models.QuickitCommand()
             {
                 Name = presetItem.Title,
                 CommandType = type,
@@ -238,8 +236,6 @@ namespace ControlaxWin
                 IconImageEncoded = string.IsNullOrWhiteSpace(presetItem.IconEncoded) ? (PresetPrefix + presetItem.Key) : presetItem.IconEncoded,
                 FromPresetKey = presetItem.Key
             };
-
-            return newQuickItCommand;
         }
 
         private Models.QuickitCommand CreateSendKeyCommand()
@@ -260,7 +256,7 @@ namespace ControlaxWin
             if (supportKeys.Length > 0)
                 supportKeys = supportKeys.Substring(0, supportKeys.Length - 1);
 
-            var newQuickItCommand = new Models.QuickitCommand()
+            return new Models.QuickitCommand()
             {
                 Name = TxtShortcutKeyName.Text,
                 CommandType = "sendKey",
@@ -268,7 +264,6 @@ namespace ControlaxWin
                 Parameter = $"{mainKey},{supportKeys}",
                 IconImageEncoded = GenerateImageEncode(_shortkeyIconName)
             };
-            return newQuickItCommand;
         }
 
         private Models.QuickitCommand CreateLaunchAppCommand()
@@ -278,7 +273,7 @@ namespace ControlaxWin
             // A path with no extension is treated as a folder for the icon choice.
             var icon = string.IsNullOrWhiteSpace(Path.GetExtension(path)) ? "iconName:folder" : "iconName:browser_layout_1";
 
-            var newQuickItCommand = new Models.QuickitCommand()
+            return new Models.QuickitCommand()
             {
                 Name = name,
                 CommandType = "launchApp",
@@ -286,7 +281,6 @@ namespace ControlaxWin
                 Parameter = path,
                 IconImageEncoded = icon
             };
-            return newQuickItCommand;
         }
 
         private Models.QuickitCommand CreateOpenUrlCommand()
@@ -295,7 +289,7 @@ namespace ControlaxWin
             if (url == null)
                 return null;
 
-            var newQuickItCommand = new Models.QuickitCommand()
+            return new Models.QuickitCommand()
             {
                 Name = TxtOpenUrlName.Text,
                 CommandType = "openUrl",
@@ -303,7 +297,6 @@ namespace ControlaxWin
                 Parameter = url,
                 IconImageEncoded = GenerateImageEncode(_openUrlIconName)
             };
-            return newQuickItCommand;
         }
         /// <summary>
         /// Adds the "iconName:" prefix unless the name already carries either prefix; empty falls
@@ -415,8 +408,7 @@ namespace ControlaxWin
             var iconPath = PresetOptions.GetIconPathByPresetName(originalIconName);
             // Resolves the icon as a resource embedded in the ControlaxWin assembly.
             var fullName = $"pack://application:,,,/ControlaxWin;component/{iconPath}";
-            var imgeSource = new ImageSourceConverter().ConvertFromString(fullName);
-            return imgeSource as ImageSource;
+            return new ImageSourceConverter().ConvertFromString(fullName) as ImageSource;
         }
 
         /// <summary>
@@ -428,8 +420,7 @@ namespace ControlaxWin
             var result = window.ShowDialog();
             if (result == true)
             {
-                var selectedIconName = window.SelectedIconName;
-                return selectedIconName;
+                return window.SelectedIconName;
             }
             return null;
         }
