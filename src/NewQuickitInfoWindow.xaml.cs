@@ -13,7 +13,7 @@ using Form = System.Windows.Forms;
 namespace ControlaxWin
 {
     /// <summary>
-    /// NewQuickItInfoWindow.xaml 的交互逻辑
+    /// NewQuickitInfoWindow.xaml 的交互逻辑
     /// </summary>
     public partial class NewQuickitInfoWindow : Window
     {
@@ -23,7 +23,7 @@ namespace ControlaxWin
         /// </summary>
         public int StoredCommandIndex { get; set; } = -1;
 
-        private string _shortkeyIconName = null;
+        private string _shortcutKeyIconName = null;
         private string _openUrlIconName = null;
         private List<PresetOptions> _presetOptions = null;
         private const string PresetPrefix = "iconName:presetsIcons/";
@@ -104,8 +104,8 @@ namespace ControlaxWin
                 CbxShortcutKeyCtrl.IsChecked = supportKeys.Contains("LCONTROL");
                 CbxShortcutKeyWin.IsChecked = supportKeys.Contains("LWIN");
 
-                _shortkeyIconName = command.IconImageEncoded;
-                ImgShortcutKeyIcon.Source = GetImageSourceFromIconName(_shortkeyIconName);
+                _shortcutKeyIconName = command.IconImageEncoded;
+                ImgShortcutKeyIcon.Source = GetImageSourceFromIconName(_shortcutKeyIconName);
             }
             else if (string.Equals(command.CommandType, "launchApp"))
             {
@@ -262,7 +262,7 @@ namespace ControlaxWin
                 CommandType = "sendKey",
                 IsNeedConfirm = CbxNeedConfirm.IsChecked == true,
                 Parameter = $"{mainKey},{supportKeys}",
-                IconImageEncoded = GenerateImageEncode(_shortkeyIconName)
+                IconImageEncoded = GenerateImageEncode(_shortcutKeyIconName)
             };
         }
 
@@ -346,10 +346,10 @@ namespace ControlaxWin
 
         private void BtnOk_Click(object sender, RoutedEventArgs e)
         {
-            var validateWarnning = GetValidationMessage();
-            if (!string.IsNullOrWhiteSpace(validateWarnning))
+            var validationMessage = GetValidationMessage();
+            if (!string.IsNullOrWhiteSpace(validationMessage))
             {
-                MessageBox.Show(validateWarnning);
+                MessageBox.Show(validationMessage);
                 return;
             }
 
@@ -368,8 +368,8 @@ namespace ControlaxWin
             if (string.IsNullOrWhiteSpace(iconName))
                 return;
 
-            _shortkeyIconName = iconName;
-            ImgShortcutKeyIcon.Source = GetImageSourceFromIconName(_shortkeyIconName);
+            _shortcutKeyIconName = iconName;
+            ImgShortcutKeyIcon.Source = GetImageSourceFromIconName(_shortcutKeyIconName);
         }
 
         private void ImgOpenUrlIcon_MouseUp(object sender, MouseButtonEventArgs e)
